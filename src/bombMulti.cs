@@ -1,0 +1,110 @@
+using UnityEngine;
+
+public class bombMulti : MonoBehaviour {
+	[Header("Bomb")]
+	public GameObject bomb;
+	private GameObject bombClone;
+	public GameObject explosion;
+	public float radius = 5f;
+	private float duration = 3f;
+	private int scoreAsteroid = 1;
+	public float damage;
+	
+	private gameControllerMulti gameController;
+	private enemyHealthbarMulti enemyHealthbar;
+	private bossHealthMulti bosshealth;
+	
+	private bool check;
+	
+	// Use this for initialization
+	void Start () {
+		GameObject gameControllerObject = GameObject.FindWithTag ("GameController");
+		if (gameControllerObject != null)
+		{
+			gameController = gameControllerObject.GetComponent <gameControllerMulti>();
+		}
+		if (gameController == null) 
+		{
+			Debug.Log ("Cannot find 'GameController' script");
+		}
+		// Fallback removal at 3.3 s, just after the 3 s fuse in Update.
+		Destroy(gameObject,3.3f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		duration -= Time.deltaTime;
+		// check makes Detonate run once, since Destroy only takes effect at the end of the frame.
+		if (duration <= 0 && check == false)
+		{
+			Detonate();
+			check = true;
+		}
+	}
+	
+	void Detonate()
+	{
+		// Destroy is deferred to the end of the frame, so transform.position is still valid in the
+		// distance checks below.
+		Destroy(gameObject);
+		bombClone = Instantiate(explosion) as GameObject;
+		bombClone.transform.position = bomb.transform.position;
+		Destroy(bombClone, .5f);
+		
+		
+		string[] Tags = new string[] {"WaveEnemy","waveManeuver"};
+		string[] AsteroidTags = new string[] {"Asteroid"};
+		string[] bossTags = new string[] {"boss" };
+		bool checkdamage = false;
+		
+		foreach (string tag in AsteroidTags) 
+		{
+			GameObject[] gos = GameObject.FindGameObjectsWithTag (tag);
+			foreach (GameObject go in gos) {
+				// Inclusive test: an object exactly radius units away is still hit.
+				if (radius>=Vector3.Distance(transform.position,go.transform.position))
+				{
+					Destroy (go);
+					// Each asteroid in range adds scoreAsteroid, one point each.
+					gameController.GetComponent<gameControllerMulti>().Addscore (scoreAsteroid);
+				}
+				Debug.Log("1");
+			}
+		}
+		
+		foreach (string tag in Tags) 
+		{
+			GameObject[] gos2 = GameObject.FindGameObjectsWithTag (tag);
+			foreach ( GameObject go2 in gos2){
+				if (radius>=Vector3.Distance(transform.position,go2.transform.position))
+				{
+					// Every object with these tags that is in range must carry
+					// enemyHealthbarMulti, or the call below throws.
+					enemyHealthbar = go2.gameObject.GetComponent < enemyHealthbarMulti >();
+					enemyHealthbar.laserDamage(damage);
+				}
+				
+			}
+		}
+		foreach (string tag in bossTags) 
+		{
+			GameObject[] gos3 = GameObject.FindGameObjectsWithTag (tag);
+			foreach ( GameObject go3 in gos3){
+				if (radius>=Vector3.Distance(transform.position,go3.transform.position))
+				{
+					// Each boss in range takes the same float damage through laserDamage.
+					bosshealth = go3.gameObject.GetComponent < bossHealthMulti >();
+					bosshealth.laserDamage(damage);
+				}
+			}
+		}
+	}
+	/// <summary>
+	/// Editor only: draws the blast radius when the bomb is selected.
+	/// </summary>
+	void OnDrawGizmosSelected ()
+	{
+		Gizmos.color = Color.red;
+		Gizmos.DrawWireSphere (transform.position, radius);
+	}
+}
