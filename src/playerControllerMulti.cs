@@ -8,7 +8,7 @@ using UnityEngine.Networking;
 /// Serializable so the four limits show and save in the inspector.
 /// </summary>
 [Serializable]
-public class Boundaries {
+public class Boundary {
 	public float xMin, xMax, zMin, zMax;
 }
 public class playerControllerMulti : NetworkBehaviour {
