@@ -94,9 +94,7 @@ public class EnemyHealthbar : MonoBehaviour {
             Destroy(gameObject, 8f);
         }
 
-        // Any hitpoint of exactly 0 already matched the <= 0 branch above, so this branch runs as
-        // well and adds the score and a coin a second time.
-        if (hitpoint == 0f && boss == true && wave3And4 == false)
+        else if (hitpoint == 0f && boss == true && wave3And4 == false)
         {
             hitpoint = 0f;
             Destroy(clone, 3);

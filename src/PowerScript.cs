@@ -72,7 +72,7 @@ public class PowerScript : MonoBehaviour {
 		if (Time.time > nextFireLaser && laserCheck) {
 			nextFireLaser = Time.time + fireRateLaser;
 			laserClone = Instantiate (laser);
-			laserClone.transform.position = laserClone.transform.position;
+			laserClone.transform.position = laserSpawn.transform.position;
 		}
 	}
 	public void SpeedUpPlayer(){

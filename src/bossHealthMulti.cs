@@ -126,9 +126,9 @@ public class bossHealthMulti : NetworkBehaviour {
 			hitpoint = 0;
 			GameObject.FindWithTag ("GameController").GetComponent<gameControllerMulti> ().Addscore(scoreValueIfDestroyed);
 			GameObject.FindWithTag ("GameController").GetComponent<gameControllerMulti> ().isDestroyed = true;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().tilt = 2;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().destroyed = true;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().bulletFire = false;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().tilt = 2;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().destroyed = true;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().bulletFire = false;
 			Destroy(gameObject, 8);
 		}
 		else
@@ -142,9 +142,9 @@ public class bossHealthMulti : NetworkBehaviour {
 			Debug.Log (hitpoint);
 			checkScore = true;
 			hitpoint = 0;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().tilt = 2;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().destroyed = true;
-			GameObject.FindWithTag ("boss").GetComponent<BossManeuver> ().bulletFire = false;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().tilt = 2;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().destroyed = true;
+			GameObject.FindWithTag ("boss").GetComponent<bossManeuverMulti> ().bulletFire = false;
 			Destroy(gameObject, 8);
 		}
 		else

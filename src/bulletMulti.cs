@@ -7,8 +7,8 @@ public class bulletMulti : NetworkBehaviour {
 	public int damageValue;
 	
 	private gameControllerMulti gameController;
-	private EnemyHealthbar enemyHealthbar;
-	private bossHealth bosshealth;
+	private enemyHealthbarMulti enemyHealthbar;
+	private bossHealthMulti bosshealth;
 	
 	//For Effect
 	public GameObject impact;
@@ -47,8 +47,8 @@ public class bulletMulti : NetworkBehaviour {
 		{
 			// Destroy is deferred, so the damage and impact below still run this frame.
 			Destroy(gameObject);
-			// Targets with these tags must carry EnemyHealthbar, or the call below throws.
-			enemyHealthbar = other.gameObject.GetComponent < EnemyHealthbar >();
+			// Targets with these tags must carry enemyHealthbarMulti, or the call below throws.
+			enemyHealthbar = other.gameObject.GetComponent < enemyHealthbarMulti >();
 			enemyHealthbar.TakeDamage(damageValue);
 			impactClone = Instantiate(impact, transform.position, transform.rotation) as GameObject;
 			Destroy (impactClone, .5f);
@@ -56,7 +56,7 @@ public class bulletMulti : NetworkBehaviour {
 		if (other.gameObject.tag == "boss")
 		{
 			Destroy(gameObject);
-			bosshealth = other.gameObject.GetComponent < bossHealth >();
+			bosshealth = other.gameObject.GetComponent < bossHealthMulti >();
 			bosshealth.TakeDamage(damageValue);
 			impactClone = Instantiate(impact, transform.position, transform.rotation) as GameObject;
 			Destroy (impactClone, .5f);

@@ -42,9 +42,7 @@ public class destroyAsteroidMulti : NetworkBehaviour
             destroyedAsteroid += PlayerPrefs.GetInt("asteroidAchievement");
             PlayerPrefs.SetInt("asteroidAchievement", destroyedAsteroid);
         }
-        // Any tag not ignored above and not a Bullet reaches the else branch, so a ship contact
-        // calls CmdAsteroid a second time.
-        if (other.tag == "Bullet" && check)
+        else if (other.tag == "Bullet" && check)
         {
             CmdAsteroid();
             Destroy(other.gameObject);

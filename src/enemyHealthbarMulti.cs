@@ -82,21 +82,19 @@ public class enemyHealthbarMulti : NetworkBehaviour
             Destroy(clone, 3f);
             checkTheObject = false;
             GameObject.FindWithTag("GameController").GetComponent<gameControllerMulti>().Addscore(scoreValueIfDestroyed);
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().tilt = 2;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().destroyed = true;
             Destroy(gameObject, 8);
 
         }
-        // Runs after the block above has already set hitpoint to 0, so a boss kill awards score
-        // twice.
-        if (hitpoint == 0 && boss == true && wave3And4 == false)
+        else if (hitpoint == 0 && boss == true && wave3And4 == false)
         {
             hitpoint = 0;
             Destroy(clone, 3f);
             checkTheObject = false;
             GameObject.FindWithTag("GameController").GetComponent<gameControllerMulti>().Addscore(scoreValueIfDestroyed);
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().tilt = 2;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().destroyed = true;
             Destroy(gameObject, 8);
 
         }
@@ -134,15 +132,15 @@ public class enemyHealthbarMulti : NetworkBehaviour
             Destroy(clone, 3f);
             checkTheObject = false;
             GameObject.FindWithTag("GameController").GetComponent<gameControllerMulti>().Addscore(scoreValueIfDestroyed);
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().tilt = 2;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().destroyed = true;
             Destroy(gameObject, 8);
         }
         if (hitpoint <= 0 && boss == true)
         {
             hitpoint = 0;
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
-            GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().tilt = 2;
+            GameObject.FindWithTag("boss").GetComponent<bossManeuverMulti>().destroyed = true;
             Destroy(gameObject, 8);
 
         }
