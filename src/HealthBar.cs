@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class HealthBar : MonoBehaviour {
 	public float hitpoint = 100f;
-	private float maxHitpoint = 100f;
+	private float maxHitpoint;
 
 	public Image CurrentHealthBar;
 	GameController gameController;
