@@ -46,7 +46,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		[NonSerialized] internal readonly List<Component> components = new List<Component>();
-		[NonSerialized] internal bool keep, prefab;
+		[NonSerialized] internal bool keep;
 		bool active = true;
 
 		public string tag = "Untagged";
