@@ -78,9 +78,14 @@ public static class Program
 			Console.WriteLine($"  {go.name}: " + string.Join(", ", Inside(go.transform).Select(Show).Where(shown => shown != null)));
 		IEnumerable<GameObject> seen = Engine.Objects.Where(go => go.activeInHierarchy && go.GetComponent<MeshRenderer>()?.material.color.a > 0);
 		Console.WriteLine("  in view: " + string.Join(", ", seen.Select(go => go.name + " " + go.transform.position)));
+		Console.WriteLine($"  score {Score()}, coins {PlayerPrefs.GetInt("coin")}");
+	}
+
+	/// <summary>The score the scene's controller keeps, single-player or multiplayer.</summary>
+	public static int Score()
+	{
 		GameObject controller = GameObject.FindWithTag("GameController");
-		int score = controller == null ? 0 : controller.GetComponent<GameController>()?.score ?? controller.GetComponent<gameControllerMulti>().score;
-		Console.WriteLine($"  score {score}, coins {PlayerPrefs.GetInt("coin")}");
+		return controller == null ? 0 : controller.GetComponent<GameController>()?.score ?? controller.GetComponent<gameControllerMulti>().score;
 	}
 
 	static IEnumerable<GameObject> Inside(Transform parent)

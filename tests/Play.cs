@@ -41,11 +41,7 @@ public abstract class Play
 	protected static int Count(string name) => Engine.Objects.Count(go => go.name == name);
 	protected static bool Shown(string canvas) => Find(canvas).activeInHierarchy && Get<Canvas>(canvas).enabled;
 
-	protected static int Score()
-	{
-		GameObject controller = GameObject.FindWithTag("GameController");
-		return controller.GetComponent<GameController>()?.score ?? controller.GetComponent<gameControllerMulti>().score;
-	}
+	protected static int Score() => Program.Score();
 
 	protected static void Place(string name, float x, float z) => Find(name).transform.position = new Vector3(x, 0, z);
 }
