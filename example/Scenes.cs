@@ -301,7 +301,7 @@ public static class Scenes
 		gun.radius = 45f;
 		gun.partToRotate = turret.transform;
 		gun.bullet = shot;
-		gun.bulletSpawn = Make("BulletSpawn", turret.transform, -28, 0).transform;
+		gun.bulletSpawn = Make("BulletSpawn", turret.transform, -30, 2).transform;
 		gun.fireRate = 1.5f;
 		return boss;
 	}
@@ -354,7 +354,7 @@ public static class Scenes
 		EnemyHealth(turret, explosion, main).wave3And4 = true;
 		bulletWave3Multi gun = turret.AddComponent<bulletWave3Multi>();
 		gun.shot = Shot("EnemyShot", explosion);
-		gun.shotSpawn = Make("ShotSpawn", turret.transform, -7, 0).transform;
+		gun.shotSpawn = Make("ShotSpawn", turret.transform, -8, 1).transform;
 		gun.partToRotate = turret.transform;
 		gun.fireRate = 1;
 		gun.delay = 1;

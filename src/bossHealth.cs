@@ -45,7 +45,7 @@ public class bossHealth : MonoBehaviour {
 		if (ratio <= .65) {
 			CurrentHealthBar.color = new Color32 ((byte)255, (byte)132, (byte)0, (byte)214);
 		}
-		if (ratio <= .40) {
+		if (ratio <= .40f) {
 			CurrentHealthBar.color = new Color32 ((byte)255, (byte)0, (byte)0, (byte)214);
 		}
 

@@ -61,7 +61,7 @@ public class bossHealthMulti : NetworkBehaviour {
 		{
 			CurrentHealthBar.color = new Color32(255, 132, 000, 214);
 		}
-		if (ratio <= 0.4)
+		if (ratio <= 0.4f)
 		{
 			CurrentHealthBar.color = new Color32(255, 000, 000, 214);
 		}

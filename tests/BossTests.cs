@@ -16,9 +16,11 @@ public class BossTests : Play
 		Assert.False(boss.move);
 
 		boss.secToStop = 50;
+		Object.Destroy(Find("Enemy"));
+		float beforeShots = Get<HealthBar>("Spaceship").hitpoint;
 		Engine.Run(2.1f);
 		Assert.True(boss.bulletFire);
-		Assert.InRange(Count("BossShot(Clone)"), 2, 6);
+		Assert.Equal(beforeShots - 10, Get<HealthBar>("Spaceship").hitpoint);
 		Vector3 aim = Find("Turret").transform.forward;
 		Vector3 toShip = Find("Spaceship").transform.position - Find("Turret").transform.position;
 		Assert.Equal(Mathf.Sign(toShip.z), Mathf.Sign(aim.z));
@@ -76,7 +78,8 @@ public class BossTests : Play
 		Assert.Equal("1300", TextOf("BossHitpoints"));
 		Assert.Equal(0.65f, Bar("BossHealth"), 3);
 		Assert.Equal(new Color32(255, 132, 0, 214), (Color)Get<Image>("BossHealth").color);
-		health.TakeDamage(501);
+		health.TakeDamage(500);
+		Assert.Equal("800", TextOf("BossHitpoints"));
 		Assert.Equal(new Color32(255, 0, 0, 214), (Color)Get<Image>("BossHealth").color);
 	}
 
