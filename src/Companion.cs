@@ -145,11 +145,11 @@ public class Companion : MonoBehaviour
             levelText.enabled = true;
             DamageText.enabled = true;
             checkDamage();
+            purchase.SetActive(false);
             // At level 6 this block is skipped, so the hidden upgrade controls from
             // upgradeTextCost stay hidden.
             if (PlayerPrefs.GetInt("companionLevel0") < 6)
             {
-                purchase.SetActive(false);
                 equip.SetActive(true);
                 upgradeButton.SetActive(true);
                 upgradeCostImage.SetActive(true);
@@ -372,6 +372,7 @@ public class Companion : MonoBehaviour
                 upgradeButton.SetActive(false);
                 upgradeCostImage.SetActive(false);
                 upgradeCostText.enabled = false;
+                coinText.SetActive(false);
                 Debug.Log("pasok");
             }
         }

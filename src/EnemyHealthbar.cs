@@ -43,6 +43,10 @@ public class EnemyHealthbar : MonoBehaviour {
 
     public void TakeDamage(int damage)
     {
+        // A dead enemy takes no further damage, so score is awarded only once.
+        if (hitpoint <= 0f)
+            return;
+
         hitpoint -= damage;
 
         // Ordinary enemies: explode at once, score and drop a coin.
@@ -120,6 +124,9 @@ public class EnemyHealthbar : MonoBehaviour {
     /// </summary>
     public void laserDamage(float damage)
     {
+        if (hitpoint <= 0f)
+            return;
+
         hitpoint -= damage;
 
 
@@ -152,9 +159,9 @@ public class EnemyHealthbar : MonoBehaviour {
             return;
         }
 
-        // Exact-zero boss kills match both this block and the one below, so the boss flags are set
-        // twice but score and coin are given only here.
-        if (hitpoint == 0f && boss == true)
+        // Boss kills match both this block and the one below, so the boss flags are set twice but
+        // score and coin are given only here.
+        if (hitpoint <= 0f && boss == true)
         {
             hitpoint = 0f;
             Destroy(clone, 3);
@@ -169,8 +176,6 @@ public class EnemyHealthbar : MonoBehaviour {
             spawCoin();
             Destroy(gameObject, 8f);
         }
-        // A boss that drops below zero gets the tilt and the delayed destroy, but no score or coin
-        // on this path.
         if (hitpoint <= 0f && boss == true)
         {
             hitpoint = 0f;

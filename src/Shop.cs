@@ -78,6 +78,7 @@ public class Shop : MonoBehaviour {
 		equip.SetActive (false);
 		equipped.SetActive (false);
 		maxLevel.SetActive (false);
+		spaceshipOwned = PlayerPrefs.GetInt ("spaceshipAchievement");
 		
 		// check() runs before characterList is filled. This is possible because it only reads
 		// PlayerPrefs and the UI fields, never the ship list; index is 0 at this point, so it sets
@@ -175,11 +176,11 @@ public class Shop : MonoBehaviour {
 			// Writes the damage and level labels for the ship at index before the buttons are
 			// arranged.
 			checkDamage ();
+			purchase.SetActive (false);
 			//spaceshipLevel0
 			if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") < 6) {
 				// Level 6 is the cap, so the upgrade controls are offered only while the level is
 				// 0 to 5.
-				purchase.SetActive (false);
 
 				//equip button activeSelf
 				equip.SetActive (true);
@@ -594,8 +595,7 @@ public class Shop : MonoBehaviour {
 				PlayerPrefs.SetInt ("purchased1", 1);
 				purchase.SetActive (false);
 				equip.SetActive (true);
-				// spaceshipOwned counts the purchases made since this component was created, and
-				// that count is what gets saved as spaceshipAchievement.
+				// spaceshipOwned starts from the saved spaceshipAchievement and counts on from there.
 				spaceshipOwned++;
 				PlayerPrefs.SetInt ("spaceshipAchievement", spaceshipOwned);
 			} else {

@@ -26,7 +26,7 @@ public class Slowmotion : MonoBehaviour {
 		}
 		// While paused at time scale 0, the countdown is held back so a pause does not use up
 		// slow-motion time.
-		if (Time.timeScale <= 0) {
+		if (check && Time.timeScale <= 0) {
 			duration += Time.unscaledDeltaTime;
 		}
 

@@ -28,12 +28,11 @@ public class bossHealth : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// This runs before the GameController bonus is added, so the first bar is drawn from the
-		// base 2000/2000. It is only redrawn on the next hit.
-		UpdateHealthbar ();
 		GameController gc = GameObject.FindWithTag ("GameController").GetComponent<GameController> ();
 		hitpoint += gc.bossHealthIncreased;
 		maxHitpoint += gc.bossHealthIncreased;
+		// Drawn after the GameController bonus is added, so the text shows the full health.
+		UpdateHealthbar ();
 
 	}
 	private void UpdateHealthbar(){
@@ -93,12 +92,12 @@ public class bossHealth : MonoBehaviour {
 		UpdateHealthbar ();
 	}
 	/// <summary>
-	/// Takes float damage from bombs and lasers. Only an exact zero pays the score here. Going
-	/// below zero stops the boss without paying the score.
+	/// Takes float damage from bombs and lasers. Reaching or passing zero pays the score once, like
+	/// TakeDamage.
 	/// </summary>
 	public void laserDamage(float damage){
 		hitpoint -= damage;
-		if (hitpoint == 0&& !checkScore) {
+		if (hitpoint <= 0&& !checkScore) {
 			checkScore = true;
 			hitpoint = 0;
 			GameObject.FindWithTag ("GameController").GetComponent<GameController>().Addscore(scoreValueIfDestroyed);
@@ -116,8 +115,6 @@ public class bossHealth : MonoBehaviour {
 		} else if (hitpoint == 0) {
 			hitpoint = 0;
 		}
-		// This runs when the float subtraction overshoots zero. It skips the score, bossIsDead and
-		// SpawnWaves.
 		if (hitpoint <= 0 && !checkScore) {
 			checkScore = true;
 			hitpoint = 0;

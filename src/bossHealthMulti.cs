@@ -28,24 +28,24 @@ public class bossHealthMulti : NetworkBehaviour {
 	public Vector3 spawnValues;
 
 	/// <summary>
-	/// Client-side redraw from the synced value. Unlike UpdateHealthbar, it leaves the bar colour
-	/// as it is.
+	/// Client-side copy and redraw of the synced value. Unlike UpdateHealthbar, it leaves the bar
+	/// colour as it is.
 	/// </summary>
 	void onBossChangeHealth(float health)
 	{
+		hitpoint = health;
 		float ratio = health / maxHitpoint;
 		CurrentHealthBar.rectTransform.localScale = new Vector3(ratio,1,1);
 		ratioText.text = (health).ToString ("0");
 	}
 	void Start () {
-		// Drawn before the controller bonus is added, so the text shows the base value until the
-		// next hit.
-		UpdateHealthbar();
 		gameControllerMulti gameController = GameObject.FindWithTag ("GameController").GetComponent<gameControllerMulti>();
 		// The bonus raises both current and max health so the bar starts full. A bonus of 250
 		// gives 750/750.
 		hitpoint = hitpoint + gameController.bossHealthIncreased;
 		maxHitpoint += gameController.bossHealthIncreased;
+		// Drawn after the controller bonus is added, so the text shows the full health.
+		UpdateHealthbar();
 	}
 
 	void UpdateHealthbar()
@@ -119,7 +119,7 @@ public class bossHealthMulti : NetworkBehaviour {
 	{
 		hitpoint = hitpoint - damage;
 
-		if (hitpoint == 0 && checkScore == false)
+		if (hitpoint <= 0 && checkScore == false)
 		{
 			Debug.Log (hitpoint);
 			checkScore = true;

@@ -29,6 +29,7 @@ public class enemyHealthbarMulti : NetworkBehaviour
 
     void onEnemyChangeHealth(float health)
     {
+        hitpoint = health;
         // Bar width is the health ratio, for example 20 of 40 gives a half-width bar.
         float currenthitpoint = health / maxHitpoint;
         CurrentHealthBar.rectTransform.localScale = new Vector3(currenthitpoint, 1f, 1f);
@@ -126,7 +127,7 @@ public class enemyHealthbarMulti : NetworkBehaviour
             GameObject.FindWithTag("GameController").GetComponent<gameControllerMulti>().Addscore(scoreValueIfDestroyed);
             return;
         }
-        else if (hitpoint == 0 && boss == true)
+        else if (hitpoint <= 0 && boss == true)
         {
             hitpoint = 0;
             Destroy(clone, 3f);

@@ -102,6 +102,22 @@ public class BossTests : Play
 	}
 
 	[Fact]
+	public void ABlastPastZeroKillsABossLikeAHit()
+	{
+		Load("Game");
+		Get<bossHealth>("Boss").TakeDamage(1950);
+		Get<bossHealth>("Boss").laserDamage(100);
+		EnemyHealthbar drone = Get<EnemyHealthbar>("Drone");
+		drone.boss = true;
+		drone.laserDamage(100);
+		Engine.Run(0.5f);
+		Assert.Equal(100 + 10, Score());
+		Assert.True(Shown("NextLevelCanvas"));
+		Assert.Equal(3, Count("Asteroid(Clone)"));
+		Assert.Equal(1, Count("Coin(Clone)"));
+	}
+
+	[Fact]
 	public void KillingTheEndlessBossOnlyRaisesItsFlag()
 	{
 		Load("Game");

@@ -37,6 +37,8 @@ public class EnemyTests : Play
 		EnemyHealthbar drone = Get<EnemyHealthbar>("Drone");
 		drone.boss = true;
 		drone.TakeDamage(50);
+		drone.TakeDamage(10);
+		drone.laserDamage(10);
 		Engine.Frame();
 		Assert.Equal(20, Score());
 		Assert.Equal(2, Count("Coin(Clone)"));

@@ -204,8 +204,13 @@ public class MultiTests : Play
 	{
 		Load("Multi");
 		Get<bossHealthMulti>("Boss").laserDamage(600);
+		enemyHealthbarMulti turret = Get<enemyHealthbarMulti>("TurretEnemy");
+		turret.boss = true;
+		turret.wave3And4 = false;
+		turret.laserDamage(100);
 		Engine.Frame();
 		Assert.True(Get<bossManeuverMulti>("Boss").destroyed);
+		Assert.Equal(100 + 10, Score());
 	}
 
 	[Fact]

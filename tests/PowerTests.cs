@@ -64,6 +64,9 @@ public class PowerTests : Play
 	{
 		PlayerPrefs.SetInt("slowmotionQuantity", 2);
 		Load("Game");
+		Get<PauseScript>("Pause").Pause();
+		Engine.Run(1);
+		Get<PauseScript>("Pause").Pause();
 		PowerScript power = Get<PowerScript>("Controller");
 		power.slowMobuttonDown();
 		Engine.Frame();

@@ -7,6 +7,7 @@ public class ShopTests : Play
 	public void BuyEquipAndUpgradeAShip()
 	{
 		PlayerPrefs.SetInt("coin", 500);
+		PlayerPrefs.SetInt("spaceshipAchievement", 2);
 		Load("Shop");
 		Shop shop = Get<Shop>("Ships");
 		shop.toggleright();
@@ -22,6 +23,7 @@ public class ShopTests : Play
 		Assert.Equal(300, PlayerPrefs.GetInt("coin"));
 		Assert.Equal("300", TextOf("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("purchased1"));
+		Assert.Equal(3, PlayerPrefs.GetInt("spaceshipAchievement"));
 		Assert.Equal(1, PlayerPrefs.GetInt("selectedSpaceship"));
 		Assert.True(Find("Equipped").activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("spaceshipWeaponLevel1"));
