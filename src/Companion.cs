@@ -20,17 +20,17 @@ public class Companion : MonoBehaviour
     /// the first companion.
     /// </summary>
     private int index;
-    public UnityEngine.UI.Text DamageText;
-    public UnityEngine.UI.Text levelText;
-    public UnityEngine.UI.Text coins;
-    public UnityEngine.UI.Text cost;
+    public Text DamageText;
+    public Text levelText;
+    public Text coins;
+    public Text cost;
     public GameObject purchase;
     public GameObject equip;
     public GameObject equipped;
     public GameObject costImage;
 
     //UPGRADE TEXT
-    public UnityEngine.UI.Text upgradeCostText;
+    public Text upgradeCostText;
     public GameObject coinText;
     public GameObject upgradeButton;
     public GameObject upgradeCostImage;

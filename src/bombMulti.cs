@@ -47,7 +47,7 @@ public class bombMulti : MonoBehaviour {
 		// Destroy is deferred to the end of the frame, so transform.position is still valid in the
 		// distance checks below.
 		Destroy(gameObject);
-		bombClone = Instantiate(explosion) as GameObject;
+		bombClone = Instantiate(explosion);
 		bombClone.transform.position = bomb.transform.position;
 		Destroy(bombClone, .5f);
 		

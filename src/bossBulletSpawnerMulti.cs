@@ -79,8 +79,8 @@ public class bossBulletSpawnerMulti : MonoBehaviour {
 			// skipped and shots come every 2 s.
 			if (Time.time > nextFire)
 			{
-				Instantiate(this.bullet,bulletSpawn.position,bulletSpawn.rotation);
-				bulletClone = Instantiate(this.bullet) as GameObject;
+				Instantiate(bullet,bulletSpawn.position,bulletSpawn.rotation);
+				bulletClone = Instantiate(bullet);
 				nextFire = Time.time + fireRate;
 				bulletClone.transform.position = bulletSpawn.transform.position;
 				bulletClone.transform.rotation = bulletSpawn.transform.rotation;

@@ -42,10 +42,10 @@ public class bossHealth : MonoBehaviour {
 		CurrentHealthBar.rectTransform.localScale = new Vector3 (ratio, 1, 1);
 		ratioText.text = hitpoint.ToString ("0");
 		if (ratio <= .65) {
-			CurrentHealthBar.color = new Color32 ((byte)255, (byte)132, (byte)0, (byte)214);
+			CurrentHealthBar.color = new Color32 (255, 132, 0, 214);
 		}
 		if (ratio <= .40f) {
-			CurrentHealthBar.color = new Color32 ((byte)255, (byte)0, (byte)0, (byte)214);
+			CurrentHealthBar.color = new Color32 (255, 0, 0, 214);
 		}
 
 	}

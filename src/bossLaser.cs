@@ -15,7 +15,7 @@ public class bossLaser : MonoBehaviour {
 			return;
 		}
 		if (other.tag == "Spaceship") {
-			float effect = LaserDamage/1f * Time.deltaTime;
+			float effect = LaserDamage * Time.deltaTime;
 			healthBar = other.gameObject.GetComponent<HealthBar> ();
 			healthBar.laserEffect (effect);
 		}

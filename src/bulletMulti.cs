@@ -50,7 +50,7 @@ public class bulletMulti : NetworkBehaviour {
 			// Targets with these tags must carry enemyHealthbarMulti, or the call below throws.
 			enemyHealthbar = other.gameObject.GetComponent < enemyHealthbarMulti >();
 			enemyHealthbar.TakeDamage(damageValue);
-			impactClone = Instantiate(impact, transform.position, transform.rotation) as GameObject;
+			impactClone = Instantiate(impact, transform.position, transform.rotation);
 			Destroy (impactClone, .5f);
 		}
 		if (other.gameObject.tag == "boss")
@@ -58,7 +58,7 @@ public class bulletMulti : NetworkBehaviour {
 			Destroy(gameObject);
 			bosshealth = other.gameObject.GetComponent < bossHealthMulti >();
 			bosshealth.TakeDamage(damageValue);
-			impactClone = Instantiate(impact, transform.position, transform.rotation) as GameObject;
+			impactClone = Instantiate(impact, transform.position, transform.rotation);
 			Destroy (impactClone, .5f);
 		}
 	}

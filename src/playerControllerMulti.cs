@@ -73,7 +73,7 @@ public class playerControllerMulti : NetworkBehaviour {
 		
 		if (Time.timeScale <= 0.3) {
 			
-			transform.position = transform.position + new Vector3(-moveHorizontal, 0f, -moveVertical) * Time.fixedDeltaTime * 17 * 1 / Time.timeScale;
+			transform.position = transform.position + new Vector3(-moveHorizontal, 0f, -moveVertical) * Time.fixedDeltaTime * 17 / Time.timeScale;
 
 			// Clamped again because the direct move can carry the ship past the boundary.
 			GetComponent<Rigidbody>().position = new Vector3(Mathf.Clamp (GetComponent<Rigidbody>().position.x, boundary.xMin, boundary.xMax), 
