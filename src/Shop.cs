@@ -588,8 +588,7 @@ public class Shop : MonoBehaviour {
 			// value is the authority. For example, with 250 coins and ship 2 at 200, the balance
 			// becomes 50.
 			if (PlayerPrefs.GetInt ("coin") >= intCost) {
-				int firstValue = PlayerPrefs.GetInt ("coin");
-				coin = firstValue;
+				coin = PlayerPrefs.GetInt ("coin");
 				coin -= intCost;
 				PlayerPrefs.SetInt ("coin", coin);
 				PlayerPrefs.SetInt ("purchased1", 1);
@@ -605,8 +604,7 @@ public class Shop : MonoBehaviour {
 		} else if (index == 2) {
 			check ();
 			if (PlayerPrefs.GetInt ("coin") >= intCost) {
-				int firstValue = PlayerPrefs.GetInt ("coin");
-				coin = firstValue;
+				coin = PlayerPrefs.GetInt ("coin");
 				coin -= intCost;
 				PlayerPrefs.SetInt ("coin", coin);
 				PlayerPrefs.SetInt ("purchased2", 1);
@@ -620,8 +618,7 @@ public class Shop : MonoBehaviour {
 		} else if (index == 3) {
 			check ();
 			if (PlayerPrefs.GetInt ("coin") >= intCost) {
-				int firstValue = PlayerPrefs.GetInt ("coin");
-				coin = firstValue;
+				coin = PlayerPrefs.GetInt ("coin");
 				coin -= intCost;
 				PlayerPrefs.SetInt ("coin", coin);
 				PlayerPrefs.SetInt ("purchased3", 1);
@@ -635,8 +632,7 @@ public class Shop : MonoBehaviour {
 		} else if (index == 4) {
 			check ();
 			if (PlayerPrefs.GetInt ("coin") >= intCost) {
-				int firstValue = PlayerPrefs.GetInt ("coin");
-				coin = firstValue;
+				coin = PlayerPrefs.GetInt ("coin");
 				coin -= intCost;
 				PlayerPrefs.SetInt ("coin", coin);
 				PlayerPrefs.SetInt ("purchased4", 1);
@@ -650,8 +646,7 @@ public class Shop : MonoBehaviour {
 		} else if (index == 5) {
 			check ();
 			if (PlayerPrefs.GetInt ("coin") >= intCost) {
-				int firstValue = PlayerPrefs.GetInt ("coin");
-				coin = firstValue;
+				coin = PlayerPrefs.GetInt ("coin");
 				coin -= intCost;
 				PlayerPrefs.SetInt ("coin", coin);
 				PlayerPrefs.SetInt ("purchased5", 1);
@@ -948,8 +943,7 @@ public class Shop : MonoBehaviour {
 				// The level-0 step also requires the separate key "spaceship0WeaponLevel" to read
 				// 0. That key is never written here, so it reads as 0 unless saved elsewhere.
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					// Each step raises the level by exactly one and then reloads the next cost.
@@ -962,8 +956,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel0", 2);
@@ -971,8 +964,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel0", 3);
@@ -980,8 +972,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel0", 4);
@@ -989,8 +980,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel0", 5);
@@ -998,8 +988,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel0") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel0", 6);
@@ -1012,8 +1001,7 @@ public class Shop : MonoBehaviour {
 				// Ships 1 to 5 repeat ship 0's steps on their own level key, including the check
 				// on "spaceship0WeaponLevel".
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 1);
@@ -1023,8 +1011,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel1") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 2);
@@ -1032,8 +1019,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel1") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 3);
@@ -1041,8 +1027,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel1") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 4);
@@ -1050,8 +1035,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel1") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 5);
@@ -1059,8 +1043,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel1") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel1", 6);
@@ -1070,8 +1053,7 @@ public class Shop : MonoBehaviour {
 		}else if(index == 2) {
 			if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 0) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 1);
@@ -1081,8 +1063,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 2);
@@ -1090,8 +1071,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 3);
@@ -1099,8 +1079,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 4);
@@ -1108,8 +1087,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 5);
@@ -1117,8 +1095,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel2") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel2", 6);
@@ -1128,8 +1105,7 @@ public class Shop : MonoBehaviour {
 		}else if(index == 3) {
 			if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 0) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 1);
@@ -1139,8 +1115,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 2);
@@ -1148,8 +1123,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 3);
@@ -1157,8 +1131,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 4);
@@ -1166,8 +1139,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 5);
@@ -1175,8 +1147,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel3") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel3", 6);
@@ -1186,8 +1157,7 @@ public class Shop : MonoBehaviour {
 		}else if(index == 4) {
 			if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 0) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 1);
@@ -1197,8 +1167,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 2);
@@ -1206,8 +1175,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 3);
@@ -1215,8 +1183,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 4);
@@ -1224,8 +1191,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 5);
@@ -1233,8 +1199,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel4") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel4", 6);
@@ -1244,8 +1209,7 @@ public class Shop : MonoBehaviour {
 		}else if(index == 5) {
 			if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 0) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue && PlayerPrefs.GetInt ("spaceship0WeaponLevel") == 0) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 1);
@@ -1255,8 +1219,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 1) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 2);
@@ -1264,8 +1227,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 2) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 3);
@@ -1273,8 +1235,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 3) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 4);
@@ -1282,8 +1243,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 4) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 5);
@@ -1291,8 +1251,7 @@ public class Shop : MonoBehaviour {
 				}
 			} else if (PlayerPrefs.GetInt ("spaceshipWeaponLevel5") == 5) {
 				if (PlayerPrefs.GetInt ("coin") >= upgradeValue) {
-					int speceOne = PlayerPrefs.GetInt ("coin");
-					coin = speceOne;
+					coin = PlayerPrefs.GetInt ("coin");
 					coin -= upgradeValue;
 					PlayerPrefs.SetInt ("coin", coin);
 					PlayerPrefs.SetInt ("spaceshipWeaponLevel5", 6);

@@ -55,7 +55,6 @@ public class bombMulti : MonoBehaviour {
 		string[] Tags = new string[] {"WaveEnemy","waveManeuver"};
 		string[] AsteroidTags = new string[] {"Asteroid"};
 		string[] bossTags = new string[] {"boss" };
-		bool checkdamage = false;
 		
 		foreach (string tag in AsteroidTags) 
 		{
