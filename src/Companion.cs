@@ -46,7 +46,7 @@ public class Companion : MonoBehaviour
     public GameObject spaceships;
 
     /// <summary>
-    /// Purchase price of the companion on screen, parsed from the cost label in changeTExt. It
+    /// Purchase price of the companion on screen, parsed from the cost label in changeText. It
     /// stays 0 until index 1 has been shown once.
     /// </summary>
     private int intCost;
@@ -93,7 +93,7 @@ public class Companion : MonoBehaviour
         }
         // Cost and upgrade labels are filled after the first companion is shown, so they match
         // index 0.
-        changeTExt();
+        changeText();
         upgradeTextCost();
     }
 
@@ -113,7 +113,7 @@ public class Companion : MonoBehaviour
         characterList[index].SetActive(true);
         // Labels are refreshed before check so the button states set by check are applied last.
         upgradeTextCost();
-        changeTExt();
+        changeText();
         check();
     }
 
@@ -132,7 +132,7 @@ public class Companion : MonoBehaviour
 
         characterList[index].SetActive(true);
         upgradeTextCost();
-        changeTExt();
+        changeText();
         check();
     }
 
@@ -268,7 +268,7 @@ public class Companion : MonoBehaviour
     }
 
     //CHANGE TEXT OF COST
-    private void changeTExt()
+    private void changeText()
     {
         if (index == 0)
         {

@@ -76,7 +76,7 @@ public class EnemyDestroyer : MonoBehaviour
 
             healthBar.TakeDamage(collisionDamage);
 
-            spawCoin();
+            spawnCoin();
         }
     }
 
@@ -102,7 +102,7 @@ public class EnemyDestroyer : MonoBehaviour
 
     }
 
-    void spawCoin()
+    void spawnCoin()
     {
         coinClone = Instantiate(coin,
                transform.position,

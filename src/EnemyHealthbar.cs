@@ -60,7 +60,7 @@ public class EnemyHealthbar : MonoBehaviour {
 
             GameObject.FindWithTag("GameController").GetComponent<GameController>().Addscore(scoreValueIfDestroyed);
             
-            spawCoin();
+            spawnCoin();
         }
 
         // wave3And4 enemies get the same death handling as ordinary enemies.
@@ -76,7 +76,7 @@ public class EnemyHealthbar : MonoBehaviour {
 
             GameObject.FindWithTag("GameController").GetComponent<GameController>().Addscore(scoreValueIfDestroyed);
            
-            spawCoin();
+            spawnCoin();
 
         }
 
@@ -94,7 +94,7 @@ public class EnemyHealthbar : MonoBehaviour {
 
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
-            spawCoin();
+            spawnCoin();
             Destroy(gameObject, 8f);
         }
 
@@ -110,7 +110,7 @@ public class EnemyHealthbar : MonoBehaviour {
 
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
-            spawCoin();
+            spawnCoin();
             Destroy(gameObject, 8f);
         }
 
@@ -142,7 +142,7 @@ public class EnemyHealthbar : MonoBehaviour {
             GameObject.FindWithTag("GameController").GetComponent<GameController>().Addscore(scoreValueIfDestroyed);
             
            
-            spawCoin();
+            spawnCoin();
             return;
         }
 
@@ -155,7 +155,7 @@ public class EnemyHealthbar : MonoBehaviour {
             checkTheObject = false;
             GameObject.FindWithTag("GameController").GetComponent<GameController>().Addscore(scoreValueIfDestroyed);
            
-            spawCoin();
+            spawnCoin();
             return;
         }
 
@@ -173,7 +173,7 @@ public class EnemyHealthbar : MonoBehaviour {
            
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().tilt = 2;
             GameObject.FindWithTag("boss").GetComponent<BossManeuver>().destroyed = true;
-            spawCoin();
+            spawnCoin();
             Destroy(gameObject, 8f);
         }
         if (hitpoint <= 0f && boss == true)
@@ -188,7 +188,7 @@ public class EnemyHealthbar : MonoBehaviour {
         UpdateHealthbar();
     }
 
-    void spawCoin()
+    void spawnCoin()
     {
         coinClone = Instantiate(coin,
                transform.position,

@@ -108,7 +108,7 @@ public class Shop : MonoBehaviour {
 		}
 
 		//chang the text
-		changeTExt ();
+		changeText ();
 		// upgradeTextCost() must run before any upgrade click, because upgradeWeaponButton()
 		// charges whatever upgradeValue holds and only this call sets it.
 		upgradeTextCost ();
@@ -135,7 +135,7 @@ public class Shop : MonoBehaviour {
 
 		// Refreshes intCost and the price label. purchaseShip() charges intCost, so the price must
 		// match the ship now on show.
-		changeTExt ();
+		changeText ();
 		// check() runs after upgradeTextCost() on purpose. upgradeTextCost() turns maxLevel on for
 		// a maxed ship but never turns it off, and check() hides it again when the new ship's
 		// level is below 6.
@@ -161,7 +161,7 @@ public class Shop : MonoBehaviour {
 		// Same order as in toggleLeft: costs first, then the price label, then check() for
 		// visibility.
 		upgradeTextCost ();
-		changeTExt ();
+		changeText ();
 		check ();
 	}
 
@@ -225,7 +225,7 @@ public class Shop : MonoBehaviour {
 			// locked.
 			if (PlayerPrefs.GetInt ("purchased1") == 0) {
 				// A locked ship offers only the purchase button and hides upgrade, level and
-				// damage. The price tag is left to changeTExt(), which shows it for ships 1 to 5.
+				// damage. The price tag is left to changeText(), which shows it for ships 1 to 5.
 				purchase.SetActive (true);
 				equip.SetActive (false);
 				//upgradeButton
@@ -582,7 +582,7 @@ public class Shop : MonoBehaviour {
 		// the end.
 		if (index == 1) {
 			// check() only changes visibility, so intCost still holds the price set by
-			// changeTExt() for this ship.
+			// changeText() for this ship.
 			check ();
 			// The coin balance is read from PlayerPrefs, not from the coin field, so the stored
 			// value is the authority. For example, with 250 coins and ship 2 at 200, the balance
@@ -665,7 +665,7 @@ public class Shop : MonoBehaviour {
 	}
 
 	//a function to change the value of the cost text
-	private void changeTExt() {
+	private void changeText() {
 	//if index is 0
 		if (index == 0) {
 			//disable costimage

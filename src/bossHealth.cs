@@ -128,7 +128,7 @@ public class bossHealth : MonoBehaviour {
 		UpdateHealthbar ();
 
 	}
-	private void spawCoin(){
+	private void spawnCoin(){
 	}
 	IEnumerator SpawnWaves()
 	{

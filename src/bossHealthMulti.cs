@@ -156,7 +156,7 @@ public class bossHealthMulti : NetworkBehaviour {
 
 		UpdateHealthbar();
 	}
-	void spawCoin()
+	void spawnCoin()
 	{
 	}
 }
