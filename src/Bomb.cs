@@ -22,7 +22,7 @@ public class Bomb : MonoBehaviour {
 	GameController gameController;
 	EnemyHealthbar enemyHealthbar;
 	bossHealth bosshealth;
-	bool check;
+	bool detonated;
 
 	int scoreAsteroid = 1;
 
@@ -44,11 +44,11 @@ public class Bomb : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		duration -= Time.deltaTime;
-		// check makes the bomb detonate only once, even though Update keeps running until the
+		// detonated makes the bomb go off only once, even though Update keeps running until the
 		// object is destroyed at the end of the frame.
-		if (duration <= 0 && !check) {
+		if (duration <= 0 && !detonated) {
 			Detonate ();
-			check = true;
+			detonated = true;
 		}
 
 	}
@@ -63,9 +63,9 @@ public class Bomb : MonoBehaviour {
 		string[] asteroidTag = {"Asteroid"};
 		string[] bossTag = {"boss"};
 
-		foreach(string a in asteroidTag){
-			GameObject[] go = GameObject.FindGameObjectsWithTag (a);
-			foreach (GameObject asteroid in go) {
+		foreach(string tag in asteroidTag){
+			GameObject[] gos = GameObject.FindGameObjectsWithTag (tag);
+			foreach (GameObject asteroid in gos) {
 				if (radius >= Vector3.Distance (transform.position, asteroid.transform.position)) {
 					Destroy (asteroid);
 					// The asteroid's position is still readable here because Destroy does not take
@@ -78,8 +78,8 @@ public class Bomb : MonoBehaviour {
 				} 
 			}
 		}
-		foreach(string a in enemyTag){
-			GameObject[] gos = GameObject.FindGameObjectsWithTag (a);
+		foreach(string tag in enemyTag){
+			GameObject[] gos = GameObject.FindGameObjectsWithTag (tag);
 			foreach (GameObject enemy in gos) {
 				if (radius >= Vector3.Distance (transform.position, enemy.transform.position)) {
 					enemyHealthbar = enemy.gameObject.GetComponent<EnemyHealthbar> ();
@@ -88,8 +88,8 @@ public class Bomb : MonoBehaviour {
 				} 
 			}
 		}
-		foreach(string a in bossTag){
-			GameObject[] gos = GameObject.FindGameObjectsWithTag (a);
+		foreach(string tag in bossTag){
+			GameObject[] gos = GameObject.FindGameObjectsWithTag (tag);
 			foreach (GameObject boss in gos) {
 				if (radius >= Vector3.Distance (transform.position, boss.transform.position)) {
 					bosshealth = boss.gameObject.GetComponent<bossHealth> ();

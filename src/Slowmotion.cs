@@ -6,10 +6,10 @@ using UnityEngine;
 public class Slowmotion : MonoBehaviour {
 	public float duration; 
 	float slowdownFactor = 0.03f;
-	bool check;
+	bool slowing;
 	// Update is called once per frame
 	void Update () {
-		if (check) {
+		if (slowing) {
 			// Unscaled time is used so the countdown keeps real seconds while time is slowed.
 			duration -= Time.unscaledDeltaTime;
 	
@@ -20,19 +20,19 @@ public class Slowmotion : MonoBehaviour {
 		// back to 0.02.
 		if (duration <= 0) {
 			duration = 5;
-			check = false;
+			slowing = false;
 			Time.timeScale = 1;
 			Time.fixedDeltaTime = Time.timeScale * .02f;
 		}
 		// While paused at time scale 0, the countdown is held back so a pause does not use up
 		// slow-motion time.
-		if (check && Time.timeScale <= 0) {
+		if (slowing && Time.timeScale <= 0) {
 			duration += Time.unscaledDeltaTime;
 		}
 
 	}
 	public void SlowMotion(){
-		check = true;
+		slowing = true;
 		Time.timeScale = slowdownFactor;
 		// Physics steps are scaled with time. At 0.03 the step becomes 0.0006 s, so motion stays
 		// smooth in slow motion.

@@ -14,7 +14,7 @@ public class bombMulti : MonoBehaviour {
 	private enemyHealthbarMulti enemyHealthbar;
 	private bossHealthMulti bosshealth;
 	
-	private bool check;
+	private bool detonated;
 	
 	// Use this for initialization
 	void Start () {
@@ -34,11 +34,11 @@ public class bombMulti : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		duration -= Time.deltaTime;
-		// check makes Detonate run once, since Destroy only takes effect at the end of the frame.
-		if (duration <= 0 && check == false)
+		// detonated makes Detonate run once, since Destroy only takes effect at the end of the frame.
+		if (duration <= 0 && detonated == false)
 		{
 			Detonate();
-			check = true;
+			detonated = true;
 		}
 	}
 	
@@ -52,7 +52,7 @@ public class bombMulti : MonoBehaviour {
 		Destroy(bombClone, .5f);
 		
 		
-		string[] Tags = new string[] {"WaveEnemy","waveManeuver"};
+		string[] enemyTags = new string[] {"WaveEnemy","waveManeuver"};
 		string[] AsteroidTags = new string[] {"Asteroid"};
 		string[] bossTags = new string[] {"boss" };
 		
@@ -71,15 +71,15 @@ public class bombMulti : MonoBehaviour {
 			}
 		}
 		
-		foreach (string tag in Tags) 
+		foreach (string tag in enemyTags) 
 		{
-			GameObject[] gos2 = GameObject.FindGameObjectsWithTag (tag);
-			foreach ( GameObject go2 in gos2){
-				if (radius>=Vector3.Distance(transform.position,go2.transform.position))
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag (tag);
+			foreach ( GameObject enemy in enemies){
+				if (radius>=Vector3.Distance(transform.position,enemy.transform.position))
 				{
 					// Every object with these tags that is in range must carry
 					// enemyHealthbarMulti, or the call below throws.
-					enemyHealthbar = go2.gameObject.GetComponent < enemyHealthbarMulti >();
+					enemyHealthbar = enemy.gameObject.GetComponent < enemyHealthbarMulti >();
 					enemyHealthbar.laserDamage(damage);
 				}
 				
@@ -87,12 +87,12 @@ public class bombMulti : MonoBehaviour {
 		}
 		foreach (string tag in bossTags) 
 		{
-			GameObject[] gos3 = GameObject.FindGameObjectsWithTag (tag);
-			foreach ( GameObject go3 in gos3){
-				if (radius>=Vector3.Distance(transform.position,go3.transform.position))
+			GameObject[] bosses = GameObject.FindGameObjectsWithTag (tag);
+			foreach ( GameObject boss in bosses){
+				if (radius>=Vector3.Distance(transform.position,boss.transform.position))
 				{
 					// Each boss in range takes the same float damage through laserDamage.
-					bosshealth = go3.gameObject.GetComponent < bossHealthMulti >();
+					bosshealth = boss.gameObject.GetComponent < bossHealthMulti >();
 					bosshealth.laserDamage(damage);
 				}
 			}

@@ -29,14 +29,14 @@ public class bossBullet : MonoBehaviour {
 
 	}
 	void UpdateTarget(){
-		GameObject[] spaceship = GameObject.FindGameObjectsWithTag ("Spaceship");
+		GameObject[] spaceships = GameObject.FindGameObjectsWithTag ("Spaceship");
 		float shortestDistance = Mathf.Infinity;
 		GameObject nearestPlayer = null;
-		foreach (GameObject spaceships in spaceship) {
-			float distanceToPlayer = Vector3.Distance (transform.position, spaceships.transform.position);
+		foreach (GameObject spaceship in spaceships) {
+			float distanceToPlayer = Vector3.Distance (transform.position, spaceship.transform.position);
 			if (distanceToPlayer < shortestDistance) {
 				shortestDistance = distanceToPlayer;
-				nearestPlayer = spaceships;
+				nearestPlayer = spaceship;
 			}
 		}
 		if (nearestPlayer != null && shortestDistance <= radius) {

@@ -33,20 +33,20 @@ public class bossBulletSpawnerMulti : MonoBehaviour {
 	void UpdateTarget()
 	{
 		GameObject[] targets = GameObject.FindGameObjectsWithTag ("Spaceship");
-		float ClosestTarget = Mathf.Infinity;
+		float closestDistance = Mathf.Infinity;
 		GameObject SelectedTarget = null;
-		foreach (GameObject target_s in targets) 
+		foreach (GameObject candidate in targets) 
 		{
-			float DistanceToTarget = Vector3.Distance (transform.position, target_s.transform.position);
-			if (DistanceToTarget < ClosestTarget)
+			float DistanceToTarget = Vector3.Distance (transform.position, candidate.transform.position);
+			if (DistanceToTarget < closestDistance)
 			{
-				ClosestTarget = DistanceToTarget;
-				SelectedTarget = target_s;
+				closestDistance = DistanceToTarget;
+				SelectedTarget = candidate;
 			}
 		}
 		// Tracks only the nearest ship within radius. Otherwise the target is cleared and the
 		// turret stops turning.
-		if ( SelectedTarget != null && ClosestTarget <= radius)
+		if ( SelectedTarget != null && closestDistance <= radius)
 		target = SelectedTarget.transform;
 		else
 			target = null;

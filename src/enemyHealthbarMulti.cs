@@ -31,8 +31,8 @@ public class enemyHealthbarMulti : NetworkBehaviour
     {
         hitpoint = health;
         // Bar width is the health ratio, for example 20 of 40 gives a half-width bar.
-        float currenthitpoint = health / maxHitpoint;
-        CurrentHealthBar.rectTransform.localScale = new Vector3(currenthitpoint, 1f, 1f);
+        float ratio = health / maxHitpoint;
+        CurrentHealthBar.rectTransform.localScale = new Vector3(ratio, 1f, 1f);
     }
 
     void Start()
@@ -48,8 +48,8 @@ public class enemyHealthbarMulti : NetworkBehaviour
     void UpdateHealthbar()
     {
         onEnemyChangeHealth(hitpoint);
-        float currenthitpoint = hitpoint / maxHitpoint;
-        CurrentHealthBar.rectTransform.localScale = new Vector3(currenthitpoint, 1f, 1f);
+        float ratio = hitpoint / maxHitpoint;
+        CurrentHealthBar.rectTransform.localScale = new Vector3(ratio, 1f, 1f);
     }
 
     public void TakeDamage(int damage)

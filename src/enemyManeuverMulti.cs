@@ -10,10 +10,10 @@ public class enemyManeuverMulti : NetworkBehaviour
     /// way.
     /// </summary>
     [SyncVar(hook = "NumberChanged")]
-    float random1 = 1f;
+    float dodgeDelay = 1f;
 
     [SyncVar(hook = "NumberChanges")]
-    float random2 = 1.5f;
+    float dodgeTime = 1.5f;
 
     public float dodge;
     public float smoothing;
@@ -31,12 +31,12 @@ public class enemyManeuverMulti : NetworkBehaviour
 
     void NumberChanged(float number)
     {
-        random1 = number;
+        dodgeDelay = number;
     }
 
     void NumberChanges(float number)
     {
-        random2 = number;
+        dodgeTime = number;
     }
 
     void Start()
@@ -48,17 +48,17 @@ public class enemyManeuverMulti : NetworkBehaviour
 
     IEnumerator Evade()
     {
-        // The first dodge waits random1 seconds, then dodges and pauses alternate, each lasting
-        // random2 seconds.
-        yield return new WaitForSeconds(random1);
+        // The first dodge waits dodgeDelay seconds, then dodges and pauses alternate, each lasting
+        // dodgeTime seconds.
+        yield return new WaitForSeconds(dodgeDelay);
         while (true)
         {
             // Dodges toward the centre line, sideways by dodge units from whichever side the enemy
             // is on.
             targetManeuver = dodge * -Mathf.Sign(transform.position.z);
-            yield return new WaitForSeconds(random2);
+            yield return new WaitForSeconds(dodgeTime);
             targetManeuver = 0;
-            yield return new WaitForSeconds(random2);
+            yield return new WaitForSeconds(dodgeTime);
         }
 
     }

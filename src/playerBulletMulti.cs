@@ -11,7 +11,7 @@ public class playerBulletMulti : NetworkBehaviour {
     public GameObject impact;
 	GameObject impactClone;
 	ParticleSystem impactParticle;
-    GameObject[] characterList;
+    GameObject[] children;
 	public bool mainBullet;
 	public bool companionBullet;
 	
@@ -37,38 +37,38 @@ public class playerBulletMulti : NetworkBehaviour {
 
         // Caches direct children by index. Index 2 needs at least three children: child 0 is
         // hidden on a hit and child 2 is kept hidden until then.
-        characterList = new GameObject[transform.childCount];
+        children = new GameObject[transform.childCount];
         for (int i = 0; i < transform.childCount; i++)
-            characterList[i] = transform.GetChild(i).gameObject;
+            children[i] = transform.GetChild(i).gameObject;
 
-        characterList[2].SetActive(false);
+        children[2].SetActive(false);
     }
 	
 	
 	void OnTriggerEnter (Collider other) {
         if (other.gameObject.tag == "WaveEnemy")
 		{
-			characterList[0].SetActive(false);
+			children[0].SetActive(false);
 			GetComponent<Rigidbody>().velocity = Vector3.zero;
-			characterList[2].SetActive(true);
+			children[2].SetActive(true);
 			impactParticle = GetComponentInChildren<ParticleSystem>();
 			impactParticle.Play(true);
 			Destroy (this.gameObject, 1f);
 		}
 		if (other.gameObject.tag == "waveManeuver")
 		{
-			characterList[0].SetActive(false);
+			children[0].SetActive(false);
 			GetComponent<Rigidbody>().velocity = Vector3.zero;
-			characterList[2].SetActive(true);
+			children[2].SetActive(true);
 			impactParticle = GetComponentInChildren<ParticleSystem>();
 			impactParticle.Play(true);
 			Destroy (this.gameObject, 1f);
 		}
 		if (other.gameObject.tag == "boss")
 		{
-			characterList[0].SetActive(false);
+			children[0].SetActive(false);
 			GetComponent<Rigidbody>().velocity = Vector3.zero;
-			characterList[2].SetActive(true);
+			children[2].SetActive(true);
 			impactParticle = GetComponentInChildren<ParticleSystem>();
 			impactParticle.Play(true);
 			Destroy (this.gameObject, 1f);
